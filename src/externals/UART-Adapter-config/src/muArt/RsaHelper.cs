@@ -1,0 +1,98 @@
+using System;
+
+using System.Security.Cryptography;
+
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Generators;
+using Org.BouncyCastle.Security;
+using Org.BouncyCastle.Pkcs;
+using Org.BouncyCastle.OpenSsl;
+using Org.BouncyCastle.Crypto.Parameters;
+using System.IO;
+
+namespace muArt
+{
+    public static class RsaHelper
+    {
+        public static void GenerateRsaKeyPair(int keySize, out string privateKey, out string publicKey)
+        {
+            RsaKeyPairGenerator keyQ = new RsaKeyPairGenerator();
+            KeyGenerationParameters param = new KeyGenerationParameters(new SecureRandom(), keySize);
+            keyQ.Init(param);
+            AsymmetricCipherKeyPair pair = keyQ.GenerateKeyPair();
+
+            
+            using (StringWriter privateWriter = new StringWriter())
+            {
+                PemWriter pem = new PemWriter(privateWriter);
+                pem.WriteObject(pair.Private);
+                pem.Writer.Flush();
+                privateKey = privateWriter.ToString();
+            }
+            using (StringWriter publicWriter = new StringWriter())
+            {
+                PemWriter pem = new PemWriter(publicWriter);
+                pem.WriteObject(pair.Public);
+                pem.Writer.Flush();
+                publicKey = publicWriter.ToString();
+            }
+        }
+
+        public static string Sign(byte[] data, string pemPrivateKey)
+        {
+            using (TextReader reader = new StringReader(pemPrivateKey))
+            {
+                AsymmetricCipherKeyPair pemKey = (AsymmetricCipherKeyPair)new PemReader(reader).ReadObject();
+                RsaPrivateCrtKeyParameters priv = (RsaPrivateCrtKeyParameters)pemKey.Private;
+                ISigner sig = SignerUtilities.GetSigner("SHA1withRSA");
+                sig.Init(true, priv);
+                sig.BlockUpdate(data, 0, data.Length);
+                return Convert.ToBase64String(sig.GenerateSignature());
+            }   
+        }
+
+        public static RSACryptoServiceProvider PrivateKeyFromPem(string pem)
+      {
+            using (System.IO.TextReader reader = new System.IO.StringReader(pem))
+            {
+                AsymmetricCipherKeyPair pemKey = (AsymmetricCipherKeyPair)new PemReader(reader).ReadObject();
+                RsaPrivateCrtKeyParameters priv = (RsaPrivateCrtKeyParameters)pemKey.Private;
+                var rsa = new RSACryptoServiceProvider();
+                RSAParameters parms = new RSAParameters()
+                {
+                    Modulus = priv.Modulus.ToByteArrayUnsigned(),
+                    P = priv.P.ToByteArrayUnsigned(),
+                    Q = priv.Q.ToByteArrayUnsigned(),
+                    DP = priv.DP.ToByteArrayUnsigned(),
+                    DQ = priv.DQ.ToByteArrayUnsigned(),
+                    InverseQ = priv.QInv.ToByteArrayUnsigned(),
+                    D = priv.Exponent.ToByteArrayUnsigned(),
+                    Exponent = priv.PublicExponent.ToByteArrayUnsigned()
+                };
+
+                rsa.ImportParameters(parms);
+              
+                return rsa;
+            }   
+        }
+        public static RSACryptoServiceProvider PublicKeyFromPem(string pem)
+      {
+            using (System.IO.TextReader reader = new System.IO.StringReader(pem))
+            {
+                RsaKeyParameters pubKey = (RsaKeyParameters)new PemReader(reader).ReadObject();
+            
+                var rsa = new RSACryptoServiceProvider();
+                RSAParameters parms = new RSAParameters()
+                {
+                    Modulus = pubKey.Modulus.ToByteArrayUnsigned(),
+                    Exponent = pubKey.Exponent.ToByteArrayUnsigned()
+          
+                };
+
+                rsa.ImportParameters(parms);
+
+                return rsa;
+            }
+        }
+    }
+}
