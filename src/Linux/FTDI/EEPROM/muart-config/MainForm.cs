@@ -251,7 +251,7 @@ namespace muArt
                     {
                         if (System.Runtime.InteropServices.Marshal.ReadInt32(m.LParam, 4) == 0x00000003) // DBT_DEVTYP_PORT
                         {
-                            PortChangeEnum evType = (wparam == 0x8000) ? PortChangeEnum.PORT_REMOVED : PortChangeEnum.PORT_ARRIVED;
+                            PortChangeEnum evType = (wparam == 0x8000) ? PortChangeEnum.PORT_ADDED : PortChangeEnum.PORT_REMOVED;
                             IntPtr nameP = new IntPtr(m.LParam.ToInt64() + 12);
                             int reserved = System.Runtime.InteropServices.Marshal.ReadInt32(m.LParam, 0);
                             string devName = System.Runtime.InteropServices.Marshal.PtrToStringAuto(nameP);
