@@ -30,9 +30,14 @@ namespace muArt.Tests
             form.Dispose();
         }
 
+        static FieldInfo Field(string name)
+        {
+            return typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+        }
+
         T Get<T>(string field)
         {
-            return (T)typeof(MainForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            return (T)Field(field).GetValue(form);
         }
 
         static void Pump(Func<bool> until, int milliseconds)
@@ -105,9 +110,8 @@ namespace muArt.Tests
             Globals.ftdi.OpenByIndex(0);
             FT_XSERIES_EEPROM_STRUCTURE config = new FT_XSERIES_EEPROM_STRUCTURE();
             Globals.ftdi.ReadXSeriesEEPROM(config);
-            typeof(MainForm).GetField("DeviceConfig", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, config);
-            typeof(MainForm).GetField("ProductId", BindingFlags.NonPublic | BindingFlags.Instance)
-                .SetValue(form, new ProductInformation { Product = "μArt", Revision = "C3", DateCode = "2650", Serial = serial });
+            Field("DeviceConfig").SetValue(form, config);
+            Field("ProductId").SetValue(form, new ProductInformation { Product = "μArt", Revision = "C3", DateCode = "2650", Serial = serial });
             typeof(MainForm).GetMethod("ActivateGui", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { true });
         }
 
@@ -209,9 +213,8 @@ namespace muArt.Tests
             Pump(() => status.Text == "Waiting for a new device.", 2000);
             PortChange(DBT_DEVICEREMOVECOMPLETE);
             PortChange(DBT_DEVICEARRIVAL);
-            Pump(() => status.Text == "Burning EEPROM...", 8000);
-            Thread.Sleep(200);
-            lock (Globals.ftdi) { }
+            // EepromInit gives the unit its serial while it holds the lock on the driver
+            Pump(() => { lock (Globals.ftdi) return Get<ProductInformation>("ProductId").Serial != null; }, 8000);
             PortChange(DBT_DEVICEREMOVECOMPLETE);
             PortChange(DBT_DEVICEARRIVAL);
             Pump(() => result.Text == "Device EEPROM verificatoin failed.", 10000);
