@@ -8,6 +8,7 @@ using Org.BouncyCastle.Security;
 using Org.BouncyCastle.Pkcs;
 using Org.BouncyCastle.OpenSsl;
 using Org.BouncyCastle.Crypto.Parameters;
+using Org.BouncyCastle.Utilities;
 using System.IO;
 
 namespace muArt
@@ -58,15 +59,17 @@ namespace muArt
                 AsymmetricCipherKeyPair pemKey = (AsymmetricCipherKeyPair)new PemReader(reader).ReadObject();
                 RsaPrivateCrtKeyParameters priv = (RsaPrivateCrtKeyParameters)pemKey.Private;
                 var rsa = new RSACryptoServiceProvider();
+                // D must be as long as the modulus and the CRT values half as long, leading zeros kept
+                int size = priv.Modulus.ToByteArrayUnsigned().Length, half = (size + 1) / 2;
                 RSAParameters parms = new RSAParameters()
                 {
                     Modulus = priv.Modulus.ToByteArrayUnsigned(),
-                    P = priv.P.ToByteArrayUnsigned(),
-                    Q = priv.Q.ToByteArrayUnsigned(),
-                    DP = priv.DP.ToByteArrayUnsigned(),
-                    DQ = priv.DQ.ToByteArrayUnsigned(),
-                    InverseQ = priv.QInv.ToByteArrayUnsigned(),
-                    D = priv.Exponent.ToByteArrayUnsigned(),
+                    P = BigIntegers.AsUnsignedByteArray(half, priv.P),
+                    Q = BigIntegers.AsUnsignedByteArray(half, priv.Q),
+                    DP = BigIntegers.AsUnsignedByteArray(half, priv.DP),
+                    DQ = BigIntegers.AsUnsignedByteArray(half, priv.DQ),
+                    InverseQ = BigIntegers.AsUnsignedByteArray(half, priv.QInv),
+                    D = BigIntegers.AsUnsignedByteArray(size, priv.Exponent),
                     Exponent = priv.PublicExponent.ToByteArrayUnsigned()
                 };
 
