@@ -17,10 +17,10 @@ namespace muArt
     {
         public static void GenerateRsaKeyPair(int keySize, out string privateKey, out string publicKey)
         {
-            RsaKeyPairGenerator keyQ = new RsaKeyPairGenerator();
+            RsaKeyPairGenerator keyGenerator = new RsaKeyPairGenerator();
             KeyGenerationParameters param = new KeyGenerationParameters(new SecureRandom(), keySize);
-            keyQ.Init(param);
-            AsymmetricCipherKeyPair pair = keyQ.GenerateKeyPair();
+            keyGenerator.Init(param);
+            AsymmetricCipherKeyPair pair = keyGenerator.GenerateKeyPair();
 
             
             using (StringWriter privateWriter = new StringWriter())
