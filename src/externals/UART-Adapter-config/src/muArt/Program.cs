@@ -32,14 +32,14 @@ namespace muArt
             CmdLineParser parser = new CmdLineParser(args);
             bool enableFactory = parser.Contains("factory");
 
-            string script=String.Empty;
+            string factoryKey=String.Empty;
             if(enableFactory && parser.Arguments["factory"].Length!=0)
             {
-                script = parser.Arguments["factory"][0];
+                factoryKey = parser.Arguments["factory"][0];
             }
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new MainForm(enableFactory,script));
+            Application.Run(new MainForm(enableFactory,factoryKey));
             return 0;
         }
 
