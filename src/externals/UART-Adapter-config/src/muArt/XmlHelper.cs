@@ -36,9 +36,9 @@ namespace muArt
         {
             var xmlSettings = new XmlReaderSettings();
             XmlSerializer serializer = new XmlSerializer(typeof(T));
-            using (MemoryStream reader = new MemoryStream(arr))
+            using (MemoryStream stream = new MemoryStream(arr))
             {
-                using (XmlReader xmlReader = XmlReader.Create(reader, xmlSettings))
+                using (XmlReader xmlReader = XmlReader.Create(stream, xmlSettings))
                 {
                     return (T)serializer.Deserialize(xmlReader);
                 }
