@@ -147,7 +147,7 @@ namespace muArt
                 {
                     if (!ScanDevices(out node))
                         throw new Exception();
-                    if (Globals.ftdi.OpenByIndex((uint)0) != FT_STATUS.FT_OK)
+                    if (Globals.ftdi.OpenByIndex(0) != FT_STATUS.FT_OK)
                         throw new Exception();
                     if (Globals.ftdi.GetCOMPortNumber(out ComNumber) != FT_STATUS.FT_OK)
                         throw new Exception();
@@ -253,7 +253,6 @@ namespace muArt
                         {
                             PortChangeEnum evType = (wparam == 0x8000) ? PortChangeEnum.PORT_ADDED : PortChangeEnum.PORT_REMOVED;
                             IntPtr nameP = new IntPtr(m.LParam.ToInt64() + 12);
-                            int reserved = System.Runtime.InteropServices.Marshal.ReadInt32(m.LParam, 0);
                             string devName = System.Runtime.InteropServices.Marshal.PtrToStringAuto(nameP);
                             BeginInvoke(new MethodInvoker(() => { OnDeviceChange(evType, devName); }));
                         }
@@ -326,7 +325,7 @@ namespace muArt
                 SetFactoryResult("Failed to get available EEEPROM area.", FactoryResult.FAILURE);
                 return false;
             }
-            if ((UInt64) eepromSize <= (UInt64) eeprom.Length || 88 <= eeprom.Length)
+            if (eepromSize <= eeprom.Length || 88 <= eeprom.Length)
             {
                 SetFactoryResult("Not enough space in EEPROM.", FactoryResult.FAILURE);
                 return false;
